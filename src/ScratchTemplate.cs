@@ -1,0 +1,10 @@
+public class ScratchTemplate
+{
+    protected static string sCSV = string.Empty;
+    protected static bool sInitialized = false;
+    public static void SetSerializeCsv(string csv)
+    {
+        sCSV = csv;
+        sInitialized = false;
+    }
+}
