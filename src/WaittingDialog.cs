@@ -36,7 +36,7 @@ public class WaittingDialog : MonoBehaviour {
         FadeIn();
     }
 
-    void Destroy()
+    void OnDestroy()
     {
         instance = null;
         mCanvasGroup.DOKill();

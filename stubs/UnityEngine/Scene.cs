@@ -16,12 +16,14 @@ namespace UnityEngine
         }
         public static void Destroy(Object obj)
         {
+            if (obj is Behaviour)
+                ((Behaviour)obj).Send("OnDestroy");
             obj.mDestroyed = true;
             GameObject go = obj as GameObject;
             if (go != null)
             {
                 foreach (Component component in go.mComponents)
-                    component.mDestroyed = true;
+                    Destroy(component);
                 foreach (Transform child in go.transform.mChildren.ToArray())
                     Destroy(child.gameObject);
                 go.transform.SetParent(null);
