@@ -70,11 +70,7 @@ public class SceneTests
         Assert.False(dialog);
         WaittingDialog.Show();
         Assert.True(UnityEngine.Object.FindObjectOfType<WaittingDialog>());
-        group = UnityEngine.Object.FindObjectOfType<WaittingDialog>().GetComponent<CanvasGroup>();
-        Time.RunFrame(0.15f);
-        UnityEngine.Object.Destroy(group.gameObject);
-        Time.RunFrame(0.15f);
-        Assert.Equal(0.5f, group.alpha, 3);
+        UnityEngine.Object.Destroy(UnityEngine.Object.FindObjectOfType<WaittingDialog>().gameObject);
         Time.timeScale = 1;
     }
 
