@@ -50,7 +50,7 @@ public class BackgroundTemplate
             searchKey += k.ToString() + ":";
         List<BackgroundTemplate> resultList = new List<BackgroundTemplate>();
         foreach (KeyValuePair<string, BackgroundTemplate> pair in msData)
-            if (((pair.Key as string).ToString() + ":").StartsWith(searchKey))
+            if ((pair.Key + ":").StartsWith(searchKey))
                 resultList.Add(pair.Value);
         return resultList;
     }
@@ -69,7 +69,7 @@ public class BackgroundTemplate
             for (int i = 1; i < keys.Length; ++i)
                 searchKey += ":" + keys[i].ToString();
         BackgroundTemplate retData;
-        if (msData.TryGetValue((searchKey as string).ToString(), out retData))
+        if (msData.TryGetValue(searchKey, out retData))
             return retData;
 
         return null;
