@@ -9,7 +9,7 @@ public class StateMachineBehaviour4DotX : MonoBehaviour
     private Animator mAnimator;
     private int[] mLayerLastStateNameHash;
     private AnimatorStateInfo[] mLayerLastStateInfos;
-    private bool[] mLayerStateIsInTranslated;
+    private bool[] mLayerStateIsInTransition;
 
 
     public delegate void EventSMB4DotX(Animator animator, AnimatorStateInfo stateInfo, int layerIndex);
@@ -28,7 +28,7 @@ public class StateMachineBehaviour4DotX : MonoBehaviour
         mLayerLastStateNameHash = new int[mAnimator.layerCount];
         mLayerLastStateInfos = new AnimatorStateInfo[mAnimator.layerCount];
 
-        mLayerStateIsInTranslated = new bool[mAnimator.layerCount];
+        mLayerStateIsInTransition = new bool[mAnimator.layerCount];
 
         for (int i = 0; i < mAnimator.layerCount; i++)
         {
@@ -37,7 +37,7 @@ public class StateMachineBehaviour4DotX : MonoBehaviour
             mLayerLastStateNameHash[i] = -1;
 
 
-            this.mLayerStateIsInTranslated[i] = false;
+            this.mLayerStateIsInTransition[i] = false;
         }
 
     }
@@ -53,21 +53,21 @@ public class StateMachineBehaviour4DotX : MonoBehaviour
             {
                 animatorStateInfo = mAnimator.GetNextAnimatorStateInfo(layerIndex);
 
-                if (!this.mLayerStateIsInTranslated[layerIndex])
+                if (!this.mLayerStateIsInTransition[layerIndex])
                 {
                     // Snapshot of the state being left, taken only on a transition's first frame;
                     // later OnStateExit reports these values.
                     this.mLayerLastStateInfos[layerIndex] = this.mAnimator.GetCurrentAnimatorStateInfo(layerIndex);
-                    this.mLayerStateIsInTranslated[layerIndex] = true;
+                    this.mLayerStateIsInTransition[layerIndex] = true;
                 }
             }
             else
             {
                 animatorStateInfo = mAnimator.GetCurrentAnimatorStateInfo(layerIndex);
 
-                if (this.mLayerStateIsInTranslated[layerIndex])
+                if (this.mLayerStateIsInTransition[layerIndex])
                 {
-                    this.mLayerStateIsInTranslated[layerIndex] = false;
+                    this.mLayerStateIsInTransition[layerIndex] = false;
                     // Raised on the first frame after the transition ends. The target's hash was
                     // already stored, so this frame then raises OnStateUpdate.
                     OnStateExit(this.mAnimator, this.mLayerLastStateInfos[layerIndex], layerIndex);
