@@ -152,14 +152,14 @@ public class ShopBackgroundItem : ScrollRectCenter.ScrollRectCenterItem
         // running against this grow; OnExit does the same in reverse.
         transform.DOKill();
         // The centred entry grows to 0.45 scale over 0.1 seconds; the off-centre size is 0.25.
-        transform.DOScale(0.45f, 0.1f).SetEase(DG.Tweening.Ease.Linear);
+        transform.DOScale(0.45f, 0.1f).SetEase(Ease.Linear);
         ccShopBackgroundItem_Image.color = Color.white;
         ccselected_Image.color = new Color(1, 1, 1, 1);
     }
     public override void OnExit()
     {
         transform.DOKill();
-        transform.DOScale(0.25f, 0.1f).SetEase(DG.Tweening.Ease.Linear);
+        transform.DOScale(0.25f, 0.1f).SetEase(Ease.Linear);
         ccShopBackgroundItem_Image.color = Color.black;
         ccselected_Image.color = new Color(1, 1, 1, 0);
     }
