@@ -154,7 +154,7 @@ public class ShopBackgroundItem : ScrollRectCenter.ScrollRectCenterItem
         // The centred entry grows to 0.45 scale over 0.1 seconds; the off-centre size is 0.25.
         transform.DOScale(0.45f, 0.1f).SetEase(Ease.Linear);
         ccShopBackgroundItem_Image.color = Color.white;
-        ccselected_Image.color = new Color(1, 1, 1, 1);
+        ccselected_Image.color = Color.white;
     }
     public override void OnExit()
     {
